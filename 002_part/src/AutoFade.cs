@@ -14,7 +14,13 @@ public class AutoFade : MonoBehaviour {
 	private float alpha = 0;
 	private bool loaded = false;
 	
+	// Only one scene load waits at a time: stdGUI asks again on every frame until the scene changes.
+	private static bool fading = false;
+	
 	public static void LoadLevel(string level, float fadeOutTime, float fadeInTime, Color color) {
+		if(fading)
+			return;
+		fading = true;
 		GameObject fadeObject = new GameObject("AutoFade");
 		DontDestroyOnLoad(fadeObject);
 		AutoFade fade = fadeObject.AddComponent<AutoFade>();
@@ -32,6 +38,7 @@ public class AutoFade : MonoBehaviour {
 			if(alpha >= 1) {
 				alpha = 1;
 				loaded = true;
+				fading = false;
 				Application.LoadLevel(level);
 			}
 		} else {
