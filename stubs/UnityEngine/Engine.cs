@@ -10,15 +10,12 @@ namespace UnityEngine
     {
         internal static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 
-        public static string loadedLevelName { get; private set; }
-
         // Destroys every object not kept by DontDestroyOnLoad, builds the named scene, then wakes it.
         public static void LoadLevel(string name)
         {
             if (!scenes.ContainsKey(name)) throw new ArgumentException("no scene named " + name);
             Console.WriteLine("scene " + name);
             GameObject.all.RemoveAll(g => !g.kept);
-            loadedLevelName = name;
             List<GameObject> created = GameObject.building = new List<GameObject>();
             try { scenes[name](); } finally { GameObject.building = null; }
             foreach (GameObject g in created)
