@@ -20,15 +20,15 @@ public class myUnitySingleton : MonoBehaviour
     {
         // A second copy arriving with a new scene destroys its whole GameObject, so the first
         // instance and its playing audio survive.
-        if (instance != ((UnityEngine.Object)null) && instance != ((UnityEngine.Object)this))
+        if (instance != null && instance != this)
         {
-            UnityEngine.Object.Destroy((UnityEngine.Object)this.gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
         else
         {
             instance = this;
             // Only the first instance is kept across scene loads.
-            UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object)this.gameObject);
+            UnityEngine.Object.DontDestroyOnLoad(this.gameObject);
         }
     }
 
