@@ -71,7 +71,7 @@ public class LoadLevelMainScript : MonoBehaviour {
 		// Button height is scaled from the first style's texture to keep its aspect ratio at
 		// ImageWith. A 500x300 texture with ImageWith 250 gives pp = 2 and sizeH = 150, and every
 		// level button uses that height.
-		float pp = (float)  cmbLevels[0].active.background.width / ImageWith;	
+		float pp = cmbLevels[0].active.background.width / ImageWith;	
 		float sizeH = cmbLevels[0].active.background.height / pp;		
 		// The caption row starts textVerticalSpace below the buttons.
 		float poy = TopBorder + sizeH + textVerticalSpace;
@@ -89,7 +89,7 @@ public class LoadLevelMainScript : MonoBehaviour {
 			
 			
 			// Each caption is scaled on its own to ImageWith, keeping its aspect ratio.
-			float qp = (float)  textText[i].width / ImageWith;	
+			float qp = textText[i].width / ImageWith;	
 			float sizeText = textText[i].height / qp;		
 			
 			Rect btnTextRec = new Rect (posx, poy, ImageWith, sizeText);

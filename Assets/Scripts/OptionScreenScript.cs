@@ -32,8 +32,8 @@ public class OptionScreenScript : MonoBehaviour {
 	void OnGUI() {
 		// Scales virtual units back to pixels so every Rect below is in the 768-high space; Start
 		// must run first or screenwidth is zero.
-		float v_mul_w = ((float)Screen.width / (float)screenwidth);
-		float v_mul_h = ((float)Screen.height / (float)screenheight);
+		float v_mul_w = Screen.width / screenwidth;
+		float v_mul_h = Screen.height / screenheight;
 		
 		Vector3 scale = new Vector3(v_mul_w, v_mul_h, 1.0f);
 		Matrix4x4 my_mat = Matrix4x4.Scale( scale);
@@ -123,7 +123,7 @@ public class OptionScreenScript : MonoBehaviour {
 	/// </summary>
 	public static float Round(float value, int digits)
 	{
-	  float mult = Mathf.Pow(10.0f, (float)digits);
+	  float mult = Mathf.Pow(10.0f, digits);
 	  return Mathf.Round(value * mult) / mult;
 	}
 }

@@ -22,8 +22,8 @@ public class PauseScreenScript : MonoBehaviour {
 	}
 	
 	void OnGUI() {
-		float v_mul_w = ((float)Screen.width / (float)screenwidth);
-		float v_mul_h = ((float)Screen.height / (float)screenheight);
+		float v_mul_w = Screen.width / screenwidth;
+		float v_mul_h = Screen.height / screenheight;
 		
 		Vector3 scale = new Vector3(v_mul_w, v_mul_h, 1.0f);
 		Matrix4x4 my_mat = Matrix4x4.Scale( scale);

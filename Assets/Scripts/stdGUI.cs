@@ -54,8 +54,8 @@ public class stdGUI : MonoBehaviour {
 	}
 	
 	void OnGUI() {
-		float v_mul_w = ((float)Screen.width / (float)screenwidth);
-		float v_mul_h = ((float)Screen.height / (float)screenheight);
+		float v_mul_w = Screen.width / screenwidth;
+		float v_mul_h = Screen.height / screenheight;
 		
 		Vector3 scale = new Vector3(v_mul_w, v_mul_h, 1.0f);
 		Matrix4x4 my_mat = Matrix4x4.Scale( scale);
@@ -71,11 +71,11 @@ public class stdGUI : MonoBehaviour {
 		float v_top = v_rect.y+barraMargin;
 		float v_barraWidth = (v_rect.width-barraMargin*4)/3;
 		
-		Rect v_timeRect = new Rect(v_left, v_top, v_barraWidth, (float)v_rect.height);
+		Rect v_timeRect = new Rect(v_left, v_top, v_barraWidth, v_rect.height);
 		v_left +=v_barraWidth+barraMargin;
-		Rect v_scoreRect = new Rect(v_left, v_top, v_barraWidth, (float)v_rect.height);
+		Rect v_scoreRect = new Rect(v_left, v_top, v_barraWidth, v_rect.height);
 		v_left +=v_barraWidth+barraMargin;
-		Rect v_envereRect = new Rect(v_left, v_top, v_barraWidth, (float)v_rect.height);
+		Rect v_envereRect = new Rect(v_left, v_top, v_barraWidth, v_rect.height);
 		
 		//left circolo
 		Rect v_circleRect = new Rect(barraPadding, barraPadding, v_rect.height, v_rect.height);
