@@ -68,8 +68,8 @@ public class CreditScript : MonoBehaviour {
 		hpos = (screenwidth - cmbWWWZenneza.active.background.width)/2;
 		// The site link sits centred, cmbWWWZennezaTopMargin below the logo's bottom edge.
 		float ypos2 = btnLogo1.y + btnLogo1.height + cmbWWWZennezaTopMargin;
-		var btnGitHub = new Rect(hpos, ypos2, cmbWWWZenneza.active.background.width, cmbWWWZenneza.active.background.height);
-        if(GUI.Button(btnGitHub, "", cmbWWWZenneza)) {
+		var btnWWWZenneza = new Rect(hpos, ypos2, cmbWWWZenneza.active.background.width, cmbWWWZenneza.active.background.height);
+        if(GUI.Button(btnWWWZenneza, "", cmbWWWZenneza)) {
 	       // deve partire il link ad un browser
 		   Application.OpenURL("http://www.sponsor.example");
         }

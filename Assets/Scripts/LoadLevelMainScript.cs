@@ -80,9 +80,9 @@ public class LoadLevelMainScript : MonoBehaviour {
 		// the level index stored by setNextLevel.
 		for(int i = 0; i < textText.Length; i++){
 			
-			Rect CexButtonRec = new Rect (posx, TopBorder, ImageWith, sizeH);
+			Rect btnLevelRec = new Rect (posx, TopBorder, ImageWith, sizeH);
 
-			if(GUI.Button(CexButtonRec, "", cmbLevels[i])) {
+			if(GUI.Button(btnLevelRec, "", cmbLevels[i])) {
 			  globalSceneScript.setNextLevel(i);
 			  AutoFade.LoadLevel("LevelPreview",0.3f,0.3f,Color.black);
 			}

@@ -108,11 +108,11 @@ public class OptionScreenScript : MonoBehaviour {
 			}
 		} else {
 			PlayerPrefs.SetFloat("volume_fx", globalSceneScript.volume_fx);
-			GameObject gameMusic = GameObject.Find("TestAudioProxy");
-			if(gameMusic != null){
-				gameMusic.audio.volume = globalSceneScript.volume_fx;
+			GameObject testAudioProxy = GameObject.Find("TestAudioProxy");
+			if(testAudioProxy != null){
+				testAudioProxy.audio.volume = globalSceneScript.volume_fx;
 				// Plays a sample at the new effects volume so the player hears the change.
-				gameMusic.audio.Play();		
+				testAudioProxy.audio.Play();		
 					
 			}
 		}

@@ -62,7 +62,7 @@ public class globalSceneScript : MonoBehaviour {
 			testEnvelopes();
 		}	
 		
-		public static void level_SetEnvelposNeeded(int needed) {
+		public static void level_SetEnvelopsNeeded(int needed) {
 			level_envelopsneeded = needed;
 			testEnvelopes();
 			// Clearing the opening flag lets stdGUI play the door animation again once the count

@@ -42,7 +42,7 @@ public class stdGUI : MonoBehaviour {
 		globalSceneScript.ResetCount();
 		// Sets the envelope target before the first OnGUI, so the door state is correct from the
 		// start.
-		globalSceneScript.level_SetEnvelposNeeded(EnvelopsNeeded);
+		globalSceneScript.level_SetEnvelopsNeeded(EnvelopsNeeded);
 		
 		//imposto la velocità di animazione
 		maze.animation["Letterine"].speed=EnvelopAnimationSpeed;
@@ -75,7 +75,7 @@ public class stdGUI : MonoBehaviour {
 		v_left +=v_barraWidth+barraMargin;
 		Rect v_scoreRect = new Rect(v_left, v_top, v_barraWidth, v_rect.height);
 		v_left +=v_barraWidth+barraMargin;
-		Rect v_envereRect = new Rect(v_left, v_top, v_barraWidth, v_rect.height);
+		Rect v_envelopsRect = new Rect(v_left, v_top, v_barraWidth, v_rect.height);
 		
 		//left circolo
 		Rect v_circleRect = new Rect(barraPadding, barraPadding, v_rect.height, v_rect.height);
@@ -134,7 +134,7 @@ public class stdGUI : MonoBehaviour {
 		
 		string text2= string.Format("{0:00}:{1:00}", minutesin,secondi);
 		
-		GUI.TextArea(v_envereRect, text, infoStyle);
+		GUI.TextArea(v_envelopsRect, text, infoStyle);
 		GUI.TextArea(v_timeRect, text2, infoStyle);
 		
 		text= string.Format("Score  {0:0}", globalSceneScript.GetTotalScore());
@@ -150,12 +150,12 @@ public class stdGUI : MonoBehaviour {
 			}
 			
 			//suoni
-			GameObject[] gosoudns;
-			gosoudns = GameObject.FindGameObjectsWithTag("OpenDoorObject");
-			foreach(GameObject var in gosoudns) {
-				if (var.audio != null) {
-					var.audio.volume = globalSceneScript.volume_fx;
-					var.audio.Play();
+			GameObject[] goSounds;
+			goSounds = GameObject.FindGameObjectsWithTag("OpenDoorObject");
+			foreach(GameObject goSound in goSounds) {
+				if (goSound.audio != null) {
+					goSound.audio.volume = globalSceneScript.volume_fx;
+					goSound.audio.Play();
 				}
 			}
 			
